@@ -22,8 +22,7 @@ public class Moneda : MonoBehaviour
     BoxCollider2D box;
 
     /// <summary>
-    /// Records the coin number (1, 2 or 3) of each pickup in order; collecting the same coin again
-    /// adds a duplicate.
+    /// Records the coin number (1, 2 or 3) of each pickup in order.
     /// </summary>
     public static List<int> monedascogidas = new List<int>();
 
@@ -102,11 +101,24 @@ public class Moneda : MonoBehaviour
     void Update()
     {
 
-        // Coin 1 of level 1-1 has no branch here, so only coins 2 and 3 go through this path.
         Scene currentScene = SceneManager.GetActiveScene();
         string sceneName = currentScene.name;
 
         //Nivel 1-1
+        if (moneda111 && sceneName == "Torre 1-1")
+        {
+            if (time > 0)// Si tenemos mayor a 0, restamos tiempo
+            {
+                time -= Time.deltaTime;
+            }
+            else
+            {
+
+                Moneda111.gameObject.SetActive(false);
+                monedainterfaz111.gameObject.SetActive(true);
+            }
+        }
+
         if (moneda211 && sceneName == "Torre 1-1")
         {
             // Each matching flag subtracts frame time again, so with two flags set the shared
@@ -234,6 +246,7 @@ public class Moneda : MonoBehaviour
 
         if (moneda111 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda111")
         {
+            moneda111 = true;
             audiomoneda.Play();
             animator.SetTrigger("Moneda");
             monedainterfaz111.gameObject.SetActive(true);
@@ -252,6 +265,7 @@ public class Moneda : MonoBehaviour
 
         if (moneda211 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda211")
         {
+            moneda211 = true;
             audiomoneda.Play();
             animator.SetTrigger("Moneda");
             monedainterfaz211.gameObject.SetActive(true);
@@ -266,6 +280,7 @@ public class Moneda : MonoBehaviour
 
         if (moneda311 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda311")
         {
+            moneda311 = true;
             audiomoneda.Play();
             animator.SetTrigger("Moneda");
             monedainterfaz311.gameObject.SetActive(true);
@@ -284,6 +299,7 @@ public class Moneda : MonoBehaviour
 
     if (moneda112 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda112")
     {
+        moneda112 = true;
 
         box.enabled = false;
         
@@ -300,6 +316,7 @@ public class Moneda : MonoBehaviour
 
     if (moneda212 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda212")
     {
+        moneda212 = true;
         audiomoneda.Play();
         animator.SetTrigger("Moneda");
         monedainterfaz212.gameObject.SetActive(true);
@@ -314,6 +331,7 @@ public class Moneda : MonoBehaviour
 
     if (moneda312 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda312")
     {
+        moneda312 = true;
         audiomoneda.Play();
         animator.SetTrigger("Moneda");
         monedainterfaz312.gameObject.SetActive(true);
@@ -330,6 +348,7 @@ public class Moneda : MonoBehaviour
     //Nivel 1-3
     if (moneda113 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda113")
     {
+        moneda113 = true;
         box.enabled = false;
 
             audiomoneda.Play();
@@ -345,6 +364,7 @@ public class Moneda : MonoBehaviour
 
     if (moneda213 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda213")
     {
+        moneda213 = true;
         audiomoneda.Play();
         animator.SetTrigger("Moneda");
         monedainterfaz213.gameObject.SetActive(true);
@@ -359,6 +379,7 @@ public class Moneda : MonoBehaviour
 
     if (moneda313 == false && collider.gameObject.tag == "Player" && this.gameObject.tag == "Moneda313")
     {
+        moneda313 = true;
         audiomoneda.Play();
         animator.SetTrigger("Moneda");
         monedainterfaz313.gameObject.SetActive(true);
