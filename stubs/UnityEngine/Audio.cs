@@ -13,11 +13,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parametros[name] = value;
         public void SetFloat(string name, float value) => parametros[name] = value;
         public void SetInteger(string name, int value) => parametros[name] = value;
-        public bool GetBool(string name) => Leer<bool>(name);
-        public float GetFloat(string name) => Leer<float>(name);
-        public int GetInteger(string name) => Leer<int>(name);
-
-        T Leer<T>(string name) => parametros.TryGetValue(name, out object valor) ? (T)valor : default;
+        public bool GetBool(string name) => parametros.TryGetValue(name, out object valor) && (bool)valor;
     }
 
     public class AudioSource : Behaviour

@@ -98,7 +98,7 @@ namespace UnityEngine
         public static void RunFrame(float seconds, params KeyCode[] pressed) => Motor.Frame(seconds, pressed);
     }
 
-    public enum KeyCode { None = 0, A = 97, Mouse0 = 323, Mouse1, Mouse2 }
+    public enum KeyCode { None = 0, A = 97, Mouse0 = 323 }
 
     public static class Input
     {
