@@ -48,6 +48,8 @@ public class ControlarPersonaje : MonoBehaviour
         // win in this attempt.
         SelectorDeNivelMundo1.nivelCompletado = string.Empty;
         SelectorDeNivelMundo2.nivelCompletado = string.Empty;
+        SelectorDeNivelMundo3.nivelCompletado = string.Empty;
+        SelectorDeNivelMundo4.nivelCompletado = string.Empty;
         // Comprobar la velocidad con una función repetitiva que empieza a los 2 segundos
 
         InvokeRepeating(nameof(ComprobarVelocidad), 2f, 0.06f);

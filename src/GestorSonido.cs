@@ -19,8 +19,13 @@ public class GestorSonido : MonoBehaviour
 
     private void Awake()
     {
-        // Keeps this object across scene loads; the static i points at the newest instance to
-        // wake.
+        // Keeps this object across scene loads; a copy that wakes in a later scene destroys
+        // itself, so the static i keeps pointing at the first instance and its music.
+        if (i != null && i != this)
+        {
+            Destroy(this.gameObject);
+            return;
+        }
         DontDestroyOnLoad(this.gameObject);
         i = this;
         audioSource = GetComponent<AudioSource>();

@@ -20,6 +20,8 @@ public class MuerteBossFinal : MonoBehaviour
 
     public AudioSource sonidobola;
     public AudioSource muertesec;
+    // Set on the first fatal hit, so a later hit starts no second death.
+    private bool muerto;
 
     // Start is called before the first frame update
     void Start()
@@ -38,9 +40,9 @@ public class MuerteBossFinal : MonoBehaviour
     void OnTriggerEnter2D(Collider2D other)
     {
         //Hemos chocado con la flecha
-        if (other.gameObject.tag == "BossFinal")
+        if (other.gameObject.tag == "BossFinal" && !muerto)
         {
-            
+            muerto = true;
             // Sound is muted and the scripts stop in the same frame, so no further attacks follow
             // the death animation.
             anim.SetTrigger("Muerte");//Lanzamos la animacion de muerte
@@ -50,8 +52,6 @@ public class MuerteBossFinal : MonoBehaviour
             // Disable the movement script
             bt.enabled = false;
             bd.enabled = false;
-            // A second hit before the boss is hidden starts another coroutine and plays the death
-            // sound again.
             StartCoroutine(Activarmuerte());//Iniciamos la corrutina de la muerte
         }
 

@@ -60,6 +60,9 @@ public class SelectorDeNivelMundo1 : MonoBehaviour
     /// </summary>
     public static bool desbloqueo14 = true;
 
+    // Set when the 1-4 unlock coroutine starts, so it starts once per map scene.
+    private bool desbloqueando;
+
     public AudioSource audiocandado;
 
     public UIManager ui;
@@ -220,10 +223,9 @@ public class SelectorDeNivelMundo1 : MonoBehaviour
 
         // Both of these need at least 5 coins; the first plays the unlock once, the second shows
         // the state that follows it.
-        if (mundo13 == true && ui.monedas >= 5 && desbloqueo14 == true)
+        if (mundo13 == true && ui.monedas >= 5 && desbloqueo14 == true && !desbloqueando)
         {
-            // This is called every frame while the condition holds, so several coroutines can
-            // start before desbloqueo14 changes after the 2 seconds.
+            desbloqueando = true;
             StartCoroutine(Desbloquer4nivel());
 
 

@@ -37,6 +37,8 @@ public class SelectorDeNivelMundo2 : MonoBehaviour {
     /// animation plays once per run.
     /// </summary>
     public static bool desbloqueo24 = true;
+    // Set when the 2-4 unlock coroutine starts, so it starts once per map scene.
+    private bool desbloqueando;
     public AudioSource audiocandado;
 
     void Start() {
@@ -158,9 +160,9 @@ public class SelectorDeNivelMundo2 : MonoBehaviour {
 
         }
 
-        // Keeps starting a new coroutine each frame until the first one clears desbloqueo24 after
-        // 2 seconds.
-        if (mundo23 && ui.monedas >= 10 && desbloqueo24) {
+        // Starts the unlock coroutine once; desbloqueo24 clears when it ends after 2 seconds.
+        if (mundo23 && ui.monedas >= 10 && desbloqueo24 && !desbloqueando) {
+            desbloqueando = true;
             StartCoroutine(Desbloquer4nivel());
         }
 

@@ -34,6 +34,8 @@ public class SelectorDeNivelMundo3 : MonoBehaviour {
     /// repeating.
     /// </summary>
     public static bool desbloqueo34 = true;
+    // Set when the 3-4 unlock coroutine starts, so it starts once per map scene.
+    private bool desbloqueando;
     public AudioSource audiocandado;
 
     void Start() {
@@ -151,9 +153,9 @@ public class SelectorDeNivelMundo3 : MonoBehaviour {
 
         }
 
-        // A coroutine starts on every frame until desbloqueo34 becomes false after the 2-second
-        // wait.
-        if (mundo33 && ui.monedas >= 15 && desbloqueo34) {
+        // Starts the unlock coroutine once; desbloqueo34 clears when it ends after 2 seconds.
+        if (mundo33 && ui.monedas >= 15 && desbloqueo34 && !desbloqueando) {
+            desbloqueando = true;
             StartCoroutine(Desbloquer4nivel());
         }
 

@@ -33,6 +33,8 @@ public class SelectorDeNivelMundo4 : MonoBehaviour {
     /// Goes false only when the coroutine ends, so the final unlock plays once.
     /// </summary>
     public static bool desbloqueo44 = true;
+    // Set when the 4-4 unlock coroutine starts, so it starts once per map scene.
+    private bool desbloqueando;
     public AudioSource audiocandado;
 
     void Start() {
@@ -147,8 +149,9 @@ public class SelectorDeNivelMundo4 : MonoBehaviour {
             dblqo3.gameObject.SetActive(false);
         }
 
-        // Repeats StartCoroutine each frame until desbloqueo44 clears after 2 seconds.
-        if (mundo43 && ui.monedas >= 20 && desbloqueo44) {
+        // Starts the unlock coroutine once; desbloqueo44 clears when it ends after 2 seconds.
+        if (mundo43 && ui.monedas >= 20 && desbloqueo44 && !desbloqueando) {
+            desbloqueando = true;
             StartCoroutine(Desbloquer4nivel());
         }
 

@@ -29,6 +29,12 @@ public class EscenarioTests : Prueba
         Assert.True(fuente.loop && fuente.isPlaying);
         Escena("Torre 1-1");
         Assert.True(gestor != null);
+        Escena("Pantalla Título");
+        GestorSonido copia = Gestor();
+        Time.RunFrame(0.02f);
+        Assert.True(copia == null);
+        Assert.Same(gestor, GestorSonido.i);
+        Assert.True(fuente.isPlaying);
 
         GameObject boton = Objeto("Boton", 0f, 0f);
         boton.AddComponent<AudioSource>();

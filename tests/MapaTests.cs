@@ -36,8 +36,12 @@ public class MapaTests : Prueba
             typeof(T).GetField("nivelCompletado").SetValue(null, "Torre " + mundo + "-3");
             T selector = Selector<T>();
             ui.monedas = monedas;
+            Time.RunFrame(0.02f);
+            AudioSource candado = Campo<AudioSource>(selector, "audiocandado");
+            candado.Stop();
             Correr(2.5f);
 
+            Assert.False(candado.isPlaying);
             Assert.True(typeof(T).GetField("mundo" + mundo + "3").GetValue(null) is true);
             Assert.Equal(monedas < minimo, Campo<GameObject>(selector, "candado14").activeSelf);
             Assert.Equal(monedas >= minimo, Campo<GameObject>(selector, "m14").activeSelf);
