@@ -38,8 +38,6 @@ public class Controlar2 : MonoBehaviour
     // Inicialización del componente
     void Start()
     {
-        Scene scene = SceneManager.GetActiveScene();
-        string levelname = scene.name;
         rigibody = GetComponent<Rigidbody2D>();
         SelectorDeNivelMundo1.nivelCompletado = string.Empty;
         // Comprobar la velocidad con una función repetitiva que empieza a los 2 segundos

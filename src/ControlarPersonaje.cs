@@ -41,8 +41,6 @@ public class ControlarPersonaje : MonoBehaviour
     // Inicialización del componente
     void Start()
     {
-        Scene scene = SceneManager.GetActiveScene();
-        string levelname = scene.name;
         rigibody = GetComponent<Rigidbody2D>();
         // Completed-level names are cleared when a level starts. A name appears again only after a
         // win in this attempt.

@@ -81,9 +81,6 @@ public class Moneda : MonoBehaviour
 
         audiomoneda = GetComponent<AudioSource>();
 
-        //Obtenemos el scene actual
-        Scene currentScene = SceneManager.GetActiveScene();
-        string sceneName = currentScene.name;
 
        
 
